@@ -25,6 +25,7 @@ namespace TELLALIO.Tests
             db.ExectQuery("INSERT INTO ora_people VALUES (1, 'Kim', DATE '2024-01-02')", true);
             db.ExectQuery("INSERT INTO ora_people VALUES (2, 'O''Neil', DATE '2024-03-15')", true);
             db.ExectQuery("CREATE OR REPLACE PROCEDURE ora_find(p_name IN VARCHAR2) AS BEGIN SELECT id, name FROM ora_people WHERE name = p_name; END;", true);
+            db.ExectQuery("CREATE OR REPLACE PROCEDURE ora_all AS BEGIN SELECT id, name FROM ora_people ORDER BY id; END;", true);
             db.ExectQuery("CREATE OR REPLACE PROCEDURE ora_count(p_since IN DATE, p_count OUT NUMBER) AS BEGIN SELECT COUNT(*) INTO p_count FROM ora_people WHERE joined >= p_since; END;", true);
         }
 
@@ -46,6 +47,12 @@ namespace TELLALIO.Tests
             OracleParameter count = new OracleParameter("p_count", OracleType.Number, 10) { Direction = ParameterDirection.Output };
             Assert.Equal("2", Connect().OutRunProcedure("ora_count", new IDataParameter[] { since, count }, 1));
             Assert.Equal("", Connect().OutRunProcedure("ora_missing", new IDataParameter[0], 0));
+            OracleParameter again = new OracleParameter("p_name", OracleType.VarChar, 50) { Value = "Lee" };
+            using (OracleDataReader reader = Connect().RunProcedureReader("ora_find", new IDataParameter[] { again }, true))
+            {
+                Assert.True(reader.Read());
+                Assert.Equal(1, Convert.ToInt32(reader["id"]));
+            }
         }
 
         [Fact]
@@ -70,6 +77,7 @@ namespace TELLALIO.Tests
             manager.Parameters = new List<string> { "O'Neil" };
             Assert.Equal(2, Convert.ToInt32(manager.ExecuteQueryDataSet().Tables[0].Rows[0]["id"]));
             Assert.Equal(1, manager.ExecuteQueryTable("SELECT name FROM ora_people WHERE id = 1").Rows.Count);
+            Assert.Equal("O'Neil", manager.RunProcedure("ora_all").Tables[0].Rows[1]["name"]);
         }
 
         [Fact]

@@ -29,6 +29,7 @@ namespace TELLALIO.Tests
             db.ExectQuery("INSERT INTO sc_people VALUES (1, 'Kim', '2024-01-02'), (2, 'O''Neil', '2024-03-15')", true);
             db.ExectQuery("DROP PROCEDURE IF EXISTS sc_find", true);
             db.ExectQuery("CREATE PROCEDURE sc_find(IN p_name VARCHAR(50)) BEGIN SELECT id, name FROM sc_people WHERE name = p_name; END", true);
+            db.ExectQuery("CREATE OR REPLACE PROCEDURE sc_all() BEGIN SELECT id, name FROM sc_people ORDER BY id; END", true);
             db.ExectQuery("DROP PROCEDURE IF EXISTS sc_count", true);
             db.ExectQuery("CREATE PROCEDURE sc_count(IN p_since DATETIME, OUT p_count INT) BEGIN SELECT COUNT(*) INTO p_count FROM sc_people WHERE joined >= p_since; END", true);
         }
@@ -116,6 +117,7 @@ namespace TELLALIO.Tests
             Assert.Null(manager.ExecuteQueryDataSet());
             Assert.NotEqual(string.Empty, manager.ErrorMessage);
             Assert.Equal(-1, manager.ExecuteQuery());
+            Assert.Equal("O'Neil", manager.RunProcedure("sc_all").Tables[0].Rows[1]["name"]);
 
             Assert.Throws<SqlException>(() => manager.ExecuteQuery("SELEC nothing"));
             Assert.NotEqual(string.Empty, manager.ErrorMessage);
@@ -137,6 +139,17 @@ namespace TELLALIO.Tests
             DBHelper.AddParameter("@p_since", SqlDbType.DateTime, 8, "20240201");
             DBHelper.AddParameter("@p_count", SqlDbType.Int, 4, 0, true);
             Assert.Equal("1", DBHelper.OutRunProcedure("sc_count", 1));
+
+            DBHelper.InitParameters();
+            DBHelper.AddParameter("@p_since", SqlDbType.Date, 3, null);
+            DBHelper.AddParameter("@p_count", SqlDbType.Int, 4, 0, true);
+            Assert.Equal("0", DBHelper.OutRunProcedure("sc_count", 1));
+            DBHelper.InitParameters();
+            DBHelper.AddParameter("@p_since", SqlDbType.Date, 3, "20240101");
+            DBHelper.AddParameter("@p_count", SqlDbType.Int, 4, 0, true);
+            Assert.True(DBHelper.RunProcedure("sc_count", 0));
+            DBHelper.InitParameters();
+            Assert.Equal(2, DBHelper.RunProcedure("sc_all", true).Tables[0].Rows.Count);
 
             DBHelper.InitParameters();
             DBHelper.AddParameter("@p_name", SqlDbType.VarChar, 50, "Kim");
