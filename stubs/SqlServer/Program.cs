@@ -363,17 +363,17 @@ END";
         return Execute(cmd, DoneProc, outputs);
     }
 
-    byte[] Fail(byte doneToken, Exception ex) => Tokens(w =>
+    byte[] Fail(byte doneToken, Exception ex) => Tokens(w => WriteFailure(w, doneToken, ex));
+
+    static void WriteFailure(BinaryWriter w, byte doneToken, Exception ex)
     {
         WriteError(w, ex is MySqlException m ? m.Number : 50000, 16, ex.Message);
         WriteDone(w, doneToken, Error, 0, 0);
-    });
+    }
 
     /// <summary>Runs the command; every result set as COLMETADATA and ROW tokens, then the output parameters.</summary>
-    byte[] Execute(MySqlCommand cmd, byte doneToken, List<MySqlParameter> outputs)
+    byte[] Execute(MySqlCommand cmd, byte doneToken, List<MySqlParameter> outputs) => Tokens(w =>
     {
-        MemoryStream stream = new MemoryStream();
-        using BinaryWriter w = new BinaryWriter(stream, Encoding.Unicode, true);
         try
         {
             int affected;
@@ -402,12 +402,9 @@ END";
         }
         catch (Exception ex)
         {
-            WriteError(w, ex is MySqlException m ? m.Number : 50000, 16, ex.Message);
-            WriteDone(w, doneToken, Error, 0, 0);
+            WriteFailure(w, doneToken, ex);
         }
-        w.Flush();
-        return stream.ToArray();
-    }
+    });
 
     static void WriteResultSet(BinaryWriter w, MySqlDataReader reader, byte doneToken)
     {
