@@ -20,18 +20,19 @@ namespace TELLALIO.Tests
             return db;
         }
 
-        /// <summary>A people table, a procedure that finds one person, and one that counts them into an output.</summary>
+        /// <summary>A people table, a procedure that finds one person, and ones that count them and average their ids into outputs.</summary>
         static void MakePeople()
         {
             SQLConnect db = Connect();
             db.ExectQuery("DROP TABLE IF EXISTS sc_people", true);
             db.ExectQuery("CREATE TABLE sc_people (id INT, name VARCHAR(50), joined DATETIME)", true);
-            db.ExectQuery("INSERT INTO sc_people VALUES (1, 'Kim', '2024-01-02'), (2, 'O''Neil', '2024-03-15')", true);
+            db.ExectQuery("INSERT INTO sc_people VALUES (1, '김민수', '2024-01-02'), (2, 'O''Neil', '2024-03-15')", true);
             db.ExectQuery("DROP PROCEDURE IF EXISTS sc_find", true);
             db.ExectQuery("CREATE PROCEDURE sc_find(IN p_name VARCHAR(50)) BEGIN SELECT id, name FROM sc_people WHERE name = p_name; END", true);
             db.ExectQuery("CREATE OR REPLACE PROCEDURE sc_all() BEGIN SELECT id, name FROM sc_people ORDER BY id; END", true);
             db.ExectQuery("DROP PROCEDURE IF EXISTS sc_count", true);
             db.ExectQuery("CREATE PROCEDURE sc_count(IN p_since DATETIME, OUT p_count INT) BEGIN SELECT COUNT(*) INTO p_count FROM sc_people WHERE joined >= p_since; END", true);
+            db.ExectQuery("CREATE OR REPLACE PROCEDURE sc_average(OUT p_average DECIMAL(9,2)) BEGIN SELECT AVG(id) INTO p_average FROM sc_people; END", true);
         }
 
         internal static string QueryFile(string sql, params string[] names)
@@ -75,10 +76,12 @@ namespace TELLALIO.Tests
             SqlParameter since = new SqlParameter("@p_since", SqlDbType.DateTime) { Value = new DateTime(2024, 2, 1) };
             SqlParameter count = new SqlParameter("@p_count", SqlDbType.Int) { Direction = ParameterDirection.Output };
             Assert.Equal("1", Connect().OutRunProcedure("sc_count", new IDataParameter[] { since, count }, 1));
+            SqlParameter average = new SqlParameter("@p_average", SqlDbType.Decimal) { Precision = 9, Scale = 2, Direction = ParameterDirection.Output };
+            Assert.Equal("1.50", Connect().OutRunProcedure("sc_average", new IDataParameter[] { average }, 0));
 
-            SqlParameter again = new SqlParameter("@p_name", SqlDbType.VarChar, 50) { Value = "Kim" };
+            SqlParameter again = new SqlParameter("@p_name", SqlDbType.VarChar, 50) { Value = "김민수" };
             Assert.True(Connect().RunProcedure("sc_find", new IDataParameter[] { again }, true));
-            using (SqlDataReader reader = Connect().RunProcedureReader("sc_find", new IDataParameter[] { new SqlParameter("@p_name", "Kim") }, true))
+            using (SqlDataReader reader = Connect().RunProcedureReader("sc_find", new IDataParameter[] { new SqlParameter("@p_name", "김민수") }, true))
             {
                 Assert.True(reader.Read());
                 Assert.Equal(1, reader["id"]);
@@ -152,8 +155,8 @@ namespace TELLALIO.Tests
             Assert.Equal(2, DBHelper.RunProcedure("sc_all", true).Tables[0].Rows.Count);
 
             DBHelper.InitParameters();
-            DBHelper.AddParameter("@p_name", SqlDbType.VarChar, 50, "Kim");
-            Assert.Equal(1, DBHelper.RunProcedure("sc_find").Rows[0]["id"]);
+            DBHelper.AddParameter("@p_name", SqlDbType.VarChar, 50, "김민수");
+            Assert.Equal("김민수", DBHelper.RunProcedure("sc_find").Rows[0]["name"]);
 
             DBHelper.Parameters = new List<string>();
             Assert.Equal(-1, DBHelper.ExecuteQuery());

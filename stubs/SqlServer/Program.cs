@@ -27,8 +27,8 @@ static class Program
 /// <summary>A result column's TDS type: tds is the type byte, the rest its TYPE_INFO.</summary>
 record ColType(byte Tds, byte Len, byte Scale = 0)
 {
-    // SQL_Latin1_General_CP1_CI_AS
-    public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+    // Korean_Wansung_CI_AS: LCID 0x0412, code page 949
+    public static readonly byte[] Collation = { 0x12, 0x04, 0xD0, 0x00, 0x00 };
 
     public static ColType For(Type t, int scale) =>
         t == typeof(int) || t == typeof(ushort) ? new ColType(0x26, 4) :
@@ -66,10 +66,10 @@ record ColType(byte Tds, byte Len, byte Scale = 0)
         {
             case 0x26:
                 long n = Convert.ToInt64(v);
-                if (Len == 2) w.Write((short)n); else if (Len == 4) w.Write((int)n); else w.Write(n);
+                if (Len == 1) w.Write((byte)n); else if (Len == 2) w.Write((short)n); else if (Len == 4) w.Write((int)n); else w.Write(n);
                 break;
             case 0x68: w.Write(Convert.ToBoolean(v) ? (byte)1 : (byte)0); break;
-            case 0x6D: w.Write(Convert.ToDouble(v)); break;
+            case 0x6D: if (Len == 4) w.Write(Convert.ToSingle(v)); else w.Write(Convert.ToDouble(v)); break;
             case 0x6A:
                 decimal m = Convert.ToDecimal(v);
                 int[] bits = decimal.GetBits(decimal.Truncate(Math.Abs(Math.Round(m, Scale)) * (decimal)Math.Pow(10, Scale)));
@@ -340,19 +340,19 @@ END";
         MySqlCommand cmd = new MySqlCommand(Encoding.Unicode.GetString(r.ReadBytes(nameLength * 2)), _db);
         cmd.CommandType = System.Data.CommandType.StoredProcedure;
         r.ReadUInt16();
-        List<MySqlParameter> outputs = new List<MySqlParameter>();
+        List<(MySqlParameter Param, ColType Type)> outputs = new List<(MySqlParameter, ColType)>();
         try
         {
             while (r.BaseStream.Position < msg.Length)
             {
                 string name = Encoding.Unicode.GetString(r.ReadBytes(r.ReadByte() * 2));
                 bool output = (r.ReadByte() & 0x01) != 0;
-                MySqlParameter p = new MySqlParameter(name, ReadValue(r) ?? DBNull.Value);
+                MySqlParameter p = new MySqlParameter(name, ReadValue(r, out ColType declared) ?? DBNull.Value);
                 cmd.Parameters.Add(p);
                 if (output)
                 {
                     p.Direction = System.Data.ParameterDirection.InputOutput;
-                    outputs.Add(p);
+                    outputs.Add((p, declared));
                 }
             }
         }
@@ -371,8 +371,8 @@ END";
         WriteDone(w, doneToken, Error, 0, 0);
     }
 
-    /// <summary>Runs the command; every result set as COLMETADATA and ROW tokens, then the output parameters.</summary>
-    byte[] Execute(MySqlCommand cmd, byte doneToken, List<MySqlParameter> outputs) => Tokens(w =>
+    /// <summary>Runs the command; every result set as COLMETADATA and ROW tokens, then the output parameters in their declared types.</summary>
+    byte[] Execute(MySqlCommand cmd, byte doneToken, List<(MySqlParameter Param, ColType Type)> outputs) => Tokens(w =>
     {
         try
         {
@@ -387,11 +387,11 @@ END";
             }
             for (int i = 0; outputs != null && i < outputs.Count; i++)
             {
-                object value = outputs[i].Value;
-                ColType type = ColType.For(value == null || value is DBNull ? typeof(string) : value.GetType(), 10);
+                (MySqlParameter p, ColType type) = outputs[i];
+                object value = p.Value;
                 w.Write((byte)0xAC);
-                w.Write((ushort)cmd.Parameters.IndexOf(outputs[i]));
-                WriteBVarChar(w, outputs[i].ParameterName);
+                w.Write((ushort)cmd.Parameters.IndexOf(p));
+                WriteBVarChar(w, p.ParameterName);
                 w.Write((byte)1);
                 w.Write(0);
                 w.Write((ushort)0x0001);
@@ -431,17 +431,18 @@ END";
         WriteDone(w, doneToken, More | Count, 0xC1, rows);
     }
 
-    /// <summary>Reads one RPC parameter's TYPE_INFO and value.</summary>
-    static object ReadValue(BinaryReader r)
+    /// <summary>Reads one RPC parameter's TYPE_INFO, as the type to answer it in, and its value.</summary>
+    static object ReadValue(BinaryReader r, out ColType declared)
     {
         byte type = r.ReadByte();
+        declared = ColType.For(typeof(string), 0);
         switch (type)
         {
             case 0x26: // INTN
             case 0x68: // BITN
             case 0x6D: // FLTN
             {
-                r.ReadByte();
+                declared = new ColType(type, r.ReadByte());
                 int length = r.ReadByte();
                 if (length == 0) return null;
                 if (type == 0x68) return r.ReadByte() != 0;
@@ -453,6 +454,7 @@ END";
             {
                 r.ReadByte(); r.ReadByte();
                 byte scale = r.ReadByte();
+                declared = ColType.For(typeof(decimal), scale);
                 int length = r.ReadByte();
                 if (length == 0) return null;
                 bool negative = r.ReadByte() == 0;
@@ -463,6 +465,7 @@ END";
             case 0x6F: // DATETIMEN
             {
                 r.ReadByte();
+                declared = ColType.For(typeof(DateTime), 0);
                 int length = r.ReadByte();
                 if (length == 0) return null;
                 if (length == 4) return new DateTime(1900, 1, 1).AddDays(r.ReadUInt16()).AddMinutes(r.ReadUInt16());
@@ -472,6 +475,7 @@ END";
             case 0x2A: // DATETIME2N
             {
                 byte scale = type == 0x2A ? r.ReadByte() : (byte)0;
+                declared = ColType.For(typeof(DateTime), 0);
                 int length = r.ReadByte();
                 if (length == 0) return null;
                 long time = 0;
@@ -503,7 +507,7 @@ END";
                     data = r.ReadBytes(length);
                 }
                 if (type == 0xA5 || type == 0xAD) return data;
-                return (type == 0xE7 || type == 0xEF ? Encoding.Unicode : Encoding.Latin1).GetString(data);
+                return (type == 0xE7 || type == 0xEF ? Encoding.Unicode : CodePagesEncodingProvider.Instance.GetEncoding(949)).GetString(data);
             }
             default:
                 throw new NotSupportedException("parameter type 0x" + type.ToString("X2") + " is not supported");
