@@ -388,7 +388,6 @@ END";
             for (int i = 0; outputs != null && i < outputs.Count; i++)
             {
                 (MySqlParameter p, ColType type) = outputs[i];
-                object value = p.Value;
                 w.Write((byte)0xAC);
                 w.Write((ushort)cmd.Parameters.IndexOf(p));
                 WriteBVarChar(w, p.ParameterName);
@@ -396,7 +395,7 @@ END";
                 w.Write(0);
                 w.Write((ushort)0x0001);
                 type.WriteTypeInfo(w);
-                type.WriteValue(w, value);
+                type.WriteValue(w, p.Value);
             }
             WriteDone(w, doneToken, affected >= 0 ? Count : (ushort)0, 0, Math.Max(affected, 0));
         }
