@@ -53,6 +53,13 @@ namespace TELLALIO.Tests
                 Assert.True(reader.Read());
                 Assert.Equal(1, Convert.ToInt32(reader["id"]));
             }
+            OracleDataReader given;
+            Connect().RunProcedure("ora_find", new IDataParameter[] { new OracleParameter("p_name", OracleType.VarChar, 50) { Value = "O'Neil" } }, out given);
+            using (given)
+            {
+                Assert.True(given.Read());
+                Assert.Equal(2, Convert.ToInt32(given["id"]));
+            }
         }
 
         [Fact]

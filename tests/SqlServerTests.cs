@@ -86,6 +86,13 @@ namespace TELLALIO.Tests
                 Assert.True(reader.Read());
                 Assert.Equal(1, reader["id"]);
             }
+            SqlDataReader given;
+            Connect().RunProcedure("sc_find", new IDataParameter[] { new SqlParameter("@p_name", "O'Neil") }, out given);
+            using (given)
+            {
+                Assert.True(given.Read());
+                Assert.Equal(2, given["id"]);
+            }
         }
 
         [Fact]

@@ -240,10 +240,10 @@ namespace TELLALIO.ApplicationFrameWork
         }
 
 		/// <summary>
-		/// dreader is passed by value, so the reader assigned here never reaches the caller. With
-		/// CloseConnection, the connection stays open until that reader is closed.
+		/// The reader comes back through dreader. With CloseConnection, the connection stays open
+		/// until the caller closes that reader.
 		/// </summary>
-		public void RunProcedure(string pStoredProcedure, IDataParameter[] pParameters, OracleDataReader dreader)
+		public void RunProcedure(string pStoredProcedure, IDataParameter[] pParameters, out OracleDataReader dreader)
         {
 
             OracleCommand command = BuildQueryCommand(pStoredProcedure, pParameters);

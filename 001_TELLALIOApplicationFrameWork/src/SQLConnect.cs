@@ -278,7 +278,7 @@ namespace TELLALIO.ApplicationFrameWork
             return oDS;
         }
 
-        public void RunProcedure(string pStoredProcedure, IDataParameter[] pParameters, SqlDataReader dreader)
+        public void RunProcedure(string pStoredProcedure, IDataParameter[] pParameters, out SqlDataReader dreader)
         {
             SqlCommand command = this.BuildQueryCommand(pStoredProcedure, pParameters);
             command.CommandType = CommandType.StoredProcedure;
