@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OracleClient;
+using MySqlConnector;
 using TELLALIO.ApplicationFrameWork;
 using Xunit;
 
@@ -60,6 +61,18 @@ namespace TELLALIO.Tests
                 Assert.True(given.Read());
                 Assert.Equal(2, Convert.ToInt32(given["id"]));
             }
+        }
+
+        [Fact]
+        public void OracleConnect_Closes_The_Connection_When_A_Call_Fails()
+        {
+            // Each call opens the connection anew, so one left open by the call before would throw InvalidOperationException.
+            OracleConnect db = Connect();
+            Assert.Throws<MySqlException>(() => db.ExectQuery("SELEC nothing", true));
+            Assert.Throws<MySqlException>(() => db.ExecuteScalar("SELEC nothing"));
+            Assert.Throws<MySqlException>(() => db.ExectDataSetQuery("SELEC nothing"));
+            Assert.Throws<MySqlException>(() => db.RunProcedure("ora_missing"));
+            Assert.Equal(1, Convert.ToInt32(db.ExecuteScalar("SELECT 1 FROM DUAL")));
         }
 
         [Fact]

@@ -66,6 +66,18 @@ namespace TELLALIO.Tests
         }
 
         [Fact]
+        public void SQLConnect_Closes_The_Connection_When_A_Call_Fails()
+        {
+            // Each call opens the connection anew, so one left open by the call before would throw InvalidOperationException.
+            SQLConnect db = Connect();
+            Assert.Throws<SqlException>(() => db.ExectQuery("SELEC nothing", true));
+            Assert.Throws<SqlException>(() => db.ExecuteScalar("SELEC nothing"));
+            Assert.Throws<SqlException>(() => db.ExectDataSetQuery("SELEC nothing"));
+            Assert.Throws<SqlException>(() => db.RunProcedure("sc_missing"));
+            Assert.Equal(1, Convert.ToInt32(db.ExecuteScalar("SELECT 1")));
+        }
+
+        [Fact]
         public void SQLConnect_Runs_Procedures()
         {
             MakePeople();

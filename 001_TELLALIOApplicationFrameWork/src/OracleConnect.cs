@@ -296,12 +296,14 @@ namespace TELLALIO.ApplicationFrameWork
             {
                 sqlconConnection.Open();
                 returnvalue = command.ExecuteNonQuery();
-                // Close runs only on success. After an exception the connection is left open.
-                sqlconConnection.Close();
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                sqlconConnection.Close();
             }
 
             return returnvalue;
@@ -325,13 +327,14 @@ namespace TELLALIO.ApplicationFrameWork
                 // Returns null when there are no rows, and DBNull.Value when the first cell is
                 // NULL.
                 rst = command.ExecuteScalar();
-
-                // As in ExectQuery(string, bool), the connection stays open if execution throws.
-                sqlconConnection.Close();
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                sqlconConnection.Close();
             }
 
             return rst;
@@ -353,13 +356,14 @@ namespace TELLALIO.ApplicationFrameWork
                 OracleCommand command = new OracleCommand(strSQL, sqlconConnection);
                 dataAdapter.SelectCommand = command;
                 dataAdapter.Fill(resultDataSet);
-                // Closes only on success. OpenConnection keeps a second call from throwing, but an
-                // exception leaves the connection open.
-                DisposeConnect();
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                DisposeConnect();
             }
 
             return resultDataSet;

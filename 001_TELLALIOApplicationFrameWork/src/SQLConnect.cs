@@ -135,12 +135,14 @@ namespace TELLALIO.ApplicationFrameWork
             {
                 sqlconConnection.Open();
                 iResult = cmd.ExecuteNonQuery();
-
-                sqlconConnection.Close();
             }
             catch (System.Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                sqlconConnection.Close();
             }
 
             return iResult;
@@ -161,11 +163,14 @@ namespace TELLALIO.ApplicationFrameWork
 	        {
                 sqlconConnection.Open();
                 obj = cmd.ExecuteScalar();
-                sqlconConnection.Close();
             }
 	        catch (System.Exception ex)
 	        {
                 throw ex;
+            }
+            finally
+            {
+                sqlconConnection.Close();
             }
 	        return obj;
 	    }
@@ -184,12 +189,14 @@ namespace TELLALIO.ApplicationFrameWork
 
                 oDBA.SelectCommand = oCommand;
                 oDBA.Fill(oDS);
-
-                DisposeConnect();
             }
             catch (System.Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                DisposeConnect();
             }
 
             return oDS;
@@ -268,13 +275,18 @@ namespace TELLALIO.ApplicationFrameWork
         {
             DataSet oDS = new DataSet();
             sqlconConnection.Open();
-            SqlDataAdapter sqlDA = new SqlDataAdapter();
-            SqlCommand sqlcmd = new SqlCommand(pStoredProcedure, sqlconConnection);
-            sqlcmd.CommandType = CommandType.StoredProcedure;
-            sqlDA.SelectCommand = sqlcmd;
-            sqlDA.Fill(oDS);
-
-            DisposeConnect();
+            try
+            {
+                SqlDataAdapter sqlDA = new SqlDataAdapter();
+                SqlCommand sqlcmd = new SqlCommand(pStoredProcedure, sqlconConnection);
+                sqlcmd.CommandType = CommandType.StoredProcedure;
+                sqlDA.SelectCommand = sqlcmd;
+                sqlDA.Fill(oDS);
+            }
+            finally
+            {
+                DisposeConnect();
+            }
             return oDS;
         }
 
