@@ -117,6 +117,10 @@ namespace TELLALIO.Tests
             Assert.Equal("1", DBHelper.OutRunProcedure("ora_count", 1));
 
             DBHelper.InitParameters();
+            DBHelper.AddParameter("p_since", OracleType.DateTime, 8, new DateTime(2024, 1, 1));
+            DBHelper.AddParameter("p_count", OracleType.Number, 10, 0, true);
+            Assert.Equal("1", DBHelper.OutRunProcedure("ora_count", 1));
+            DBHelper.InitParameters();
             DBHelper.AddParameter("p_since", OracleType.DateTime, 8, null);
             DBHelper.AddParameter("p_count", OracleType.Number, 10, 0, true);
             Assert.True(DBHelper.RunProcedure("ora_count", 0));

@@ -161,6 +161,10 @@ namespace TELLALIO.Tests
             DBHelper.AddParameter("@p_since", SqlDbType.DateTime, 8, "20240201");
             DBHelper.AddParameter("@p_count", SqlDbType.Int, 4, 0, true);
             Assert.Equal("1", DBHelper.OutRunProcedure("sc_count", 1));
+            DBHelper.InitParameters();
+            DBHelper.AddParameter("@p_since", SqlDbType.DateTime, 8, new DateTime(2024, 2, 1));
+            DBHelper.AddParameter("@p_count", SqlDbType.Int, 4, 0, true);
+            Assert.Equal("1", DBHelper.OutRunProcedure("sc_count", 1));
 
             DBHelper.InitParameters();
             DBHelper.AddParameter("@p_since", SqlDbType.Date, 3, null);

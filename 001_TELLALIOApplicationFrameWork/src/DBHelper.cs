@@ -53,17 +53,17 @@ namespace TELLALIO.ApplicationFrameWork
                         }
                         else
                         {
-                            // A value longer than 7 characters is read as yyyyMMdd from its first
-                            // 8 characters. For example, "20240315" gives 2024-03-15. Non-digits
-                            // make int.Parse throw.
-                            if (value.ToString().Trim().Length > 7)
+                            // A value longer than 7 characters that is not a DateTime is read as
+                            // yyyyMMdd from its first 8 characters. For example, "20240315" gives
+                            // 2024-03-15. Non-digits make int.Parse throw.
+                            if (!(value is DateTime) && value.ToString().Trim().Length > 7)
                             {
                                 _pSqlParameters[_pSqlParameters.Count - 1].Value = new DateTime(int.Parse(value.ToString().Substring(0, 4)), int.Parse(value.ToString().Substring(4, 2)), int.Parse(value.ToString().Substring(6, 2)));
                             }
                             else
                             {
-                                // Values of 7 characters or fewer are passed through as given, for
-                                // example an already built DateTime whose text is short.
+                                // A DateTime, and values of 7 characters or fewer, are passed through
+                                // as given.
                                 _pSqlParameters[_pSqlParameters.Count - 1].Value = value;
                             }
                         }
@@ -79,7 +79,7 @@ namespace TELLALIO.ApplicationFrameWork
                         }
                         else
                         {
-                            if (value.ToString().Trim().Length > 7)
+                            if (!(value is DateTime) && value.ToString().Trim().Length > 7)
                             {
 
                                 _pSqlParameters[_pSqlParameters.Count - 1].Value = new DateTime(int.Parse(value.ToString().Substring(0, 4)), int.Parse(value.ToString().Substring(4, 2)), int.Parse(value.ToString().Substring(6, 2)));
@@ -112,7 +112,7 @@ namespace TELLALIO.ApplicationFrameWork
                         }
                         else
                         {
-                            if (value.ToString().Trim().Length > 7)
+                            if (!(value is DateTime) && value.ToString().Trim().Length > 7)
                             {
                                 _pOraParameters[_pOraParameters.Count - 1].Value = new DateTime(int.Parse(value.ToString().Substring(0, 4)), int.Parse(value.ToString().Substring(4, 2)), int.Parse(value.ToString().Substring(6, 2)));
                             }
@@ -129,7 +129,7 @@ namespace TELLALIO.ApplicationFrameWork
                         }
                         else
                         {
-                            if (value.ToString().Trim().Length > 7)
+                            if (!(value is DateTime) && value.ToString().Trim().Length > 7)
                             {
                                 _pOraParameters[_pOraParameters.Count - 1].Value = new DateTime(int.Parse(value.ToString().Substring(0, 4)), int.Parse(value.ToString().Substring(4, 2)), int.Parse(value.ToString().Substring(6, 2)));
                             }
@@ -160,13 +160,14 @@ namespace TELLALIO.ApplicationFrameWork
                 switch (dbType.ToString().ToUpper())
                 {
                     case "DATETIME":
-                        if (value.ToString().Trim().Length > 7)
+                        if (!(value is DateTime) && value.ToString().Trim().Length > 7)
                         {
                             _pSqlParameters[_pSqlParameters.Count - 1].Value = new DateTime(int.Parse(value.ToString().Substring(0, 4)), int.Parse(value.ToString().Substring(4, 2)), int.Parse(value.ToString().Substring(6, 2)));
                         }
                         else
                         {
-                            // A length of exactly 7 matches neither test, so Value is left unset.
+                            // A DateTime, or a length of exactly 7, matches neither test, so Value is
+                            // left unset.
                             if (value.ToString().Trim().Length < 7)
                                 _pSqlParameters[_pSqlParameters.Count - 1].Value = null;
                         }
@@ -186,7 +187,7 @@ namespace TELLALIO.ApplicationFrameWork
                 switch (dbType.ToString().ToUpper())
                 {
                     case "DATETIME":
-                        if (value.ToString().Trim().Length > 7)
+                        if (!(value is DateTime) && value.ToString().Trim().Length > 7)
                         {
                             _pOraParameters[_pOraParameters.Count - 1].Value = new DateTime(int.Parse(value.ToString().Substring(0, 4)), int.Parse(value.ToString().Substring(4, 2)), int.Parse(value.ToString().Substring(6, 2)));
                         }
