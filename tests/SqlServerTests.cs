@@ -139,6 +139,9 @@ namespace TELLALIO.Tests
             Assert.Null(manager.ExecuteQueryDataSet());
             Assert.NotEqual(string.Empty, manager.ErrorMessage);
             Assert.Equal(-1, manager.ExecuteQuery());
+            manager.XMLPath += ".missing";
+            Assert.Equal(-1, manager.ExecuteQuery());
+            Assert.Contains(".missing", manager.ErrorMessage);
             Assert.Equal("O'Neil", manager.RunProcedure("sc_all").Tables[0].Rows[1]["name"]);
 
             Assert.Throws<SqlException>(() => manager.ExecuteQuery("SELEC nothing"));

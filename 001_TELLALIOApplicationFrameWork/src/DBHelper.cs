@@ -308,8 +308,8 @@ namespace TELLALIO.ApplicationFrameWork
             
             QueryString = GetQueryString(XMLPath, QueryID);
 
-            // The only error GetQueryString reports is a parameter-count mismatch. A missing file
-            // or query ID produces an empty query instead, which reaches the database.
+            // GetQueryString reports a parameter-count mismatch, and a file it cannot read. A
+            // missing query ID produces an empty query instead, which reaches the database.
             if (ErrorMessage.Length > 0)
                 return -1;
 
@@ -507,7 +507,7 @@ namespace TELLALIO.ApplicationFrameWork
                     loXmlNode = lNodes[0].ChildNodes[ix];
 
                     // Query IDs are compared case-insensitively. Every child must carry a queryid
-                    // attribute, or this line throws and the catch returns an empty query.
+                    // attribute, or this line throws and the catch sets ErrorMessage.
                     if (loXmlNode.Attributes.GetNamedItem("queryid").Value.ToString().ToUpper() == QueryID.ToUpper())
                     {
                         lQuery = loXmlNode.ChildNodes[0].InnerText;
@@ -541,8 +541,9 @@ namespace TELLALIO.ApplicationFrameWork
                 }
 
             }
-            catch
+            catch (Exception lo)
             {
+                ErrorMessage = lo.Message;
             }
 
             rst = lQuery;

@@ -335,8 +335,9 @@ namespace TELLALIO.ApplicationFrameWork
                     }
                 }
             }
-            catch
+            catch (System.Exception ex)
             {
+                ErrorMessage = ex.Message;
             }
 
             _strResult = strQuery;
