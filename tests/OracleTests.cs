@@ -47,7 +47,7 @@ namespace TELLALIO.Tests
             OracleParameter since = new OracleParameter("p_since", OracleType.DateTime, 8) { Value = new DateTime(2024, 1, 1) };
             OracleParameter count = new OracleParameter("p_count", OracleType.Number, 10) { Direction = ParameterDirection.Output };
             Assert.Equal("2", Connect().OutRunProcedure("ora_count", new IDataParameter[] { since, count }, 1));
-            Assert.Equal("", Connect().OutRunProcedure("ora_missing", new IDataParameter[0], 0));
+            Assert.Throws<MySqlException>(() => Connect().OutRunProcedure("ora_missing", new IDataParameter[0], 0));
             OracleParameter again = new OracleParameter("p_name", OracleType.VarChar, 50) { Value = "Lee" };
             using (OracleDataReader reader = Connect().RunProcedureReader("ora_find", new IDataParameter[] { again }, true))
             {

@@ -757,9 +757,7 @@ namespace TELLALIO.ApplicationFrameWork
                     SQLConnect sqlconect = new SQLConnect();
                     sqlconect.SetConnectString(ConnectString);
 
-                    // outindex is the position in the list built by AddParameter. A failure
-                    // returns the empty string and is not rethrown, so ErrorMessage is not set for
-                    // it.
+                    // outindex is the position in the list built by AddParameter.
                     rst = sqlconect.OutRunProcedure(procedure, _pSqlParameters.ToArray(), outindex);
 
                     return rst;

@@ -399,12 +399,12 @@ namespace TELLALIO.ApplicationFrameWork
             catch (Exception e)
             {
 
-                // Every failure is swallowed, including an out-of-range nOutPara. The caller sees
-                // the empty string and cannot tell it apart from a real empty output value.
+                // Every failure, including an out-of-range nOutPara, closes the connection and
+                // reaches the caller, as in SQLConnect.
                 string s = e.ToString();
                 this.DisposeConnect();
 
-                return "";
+                throw e;
 
             }
         }
