@@ -36,7 +36,8 @@ namespace TELLALIO.Tests
         [Fact]
         public void StringExtensions_Convert()
         {
-            Assert.Equal(1234, "-1,234".ToInt());
+            Assert.Equal(-1234, "-1,234".ToInt());
+            Assert.Equal(0, "3.7".ToInt());
             Assert.Equal(0, "abc".ToInt());
             Assert.Equal("0123", "0a1-2 3".ToNumeric());
             Assert.Equal((short)0, "70000".ToShort());

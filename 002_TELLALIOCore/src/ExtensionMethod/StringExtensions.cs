@@ -342,14 +342,13 @@ namespace TELLALIO.Core.ExtensionMethod
         /// <returns>Int32 값</returns>
         public static int ToInt(this string s)
         {
-            // Unlike the other converters, this one parses only the digits ToNumeric keeps. For
-            // example, "-1,234" becomes 1234, and "abc" becomes "", which fails to parse and
-            // returns 0.
+            // Unlike the other converters, this one also takes thousands separators. For example,
+            // "-1,234" becomes -1234, while "3.7" and "abc" fail to parse and return 0.
             if (s.IsMatch("\\d*"))
             {
                 try
                 {
-                    return int.Parse(s.ToNumeric());
+                    return int.Parse(s, System.Globalization.NumberStyles.Number);
                 }
                 catch
                 {
