@@ -37,7 +37,8 @@ namespace TELLALIO.Tests
         public void StringExtensions_Convert()
         {
             Assert.Equal(-1234, "-1,234".ToInt());
-            Assert.Equal(0, "3.7".ToInt());
+            Assert.Equal(12345, "12,345원".ToInt());
+            Assert.Equal(3, "3.7".ToInt());
             Assert.Equal(0, "abc".ToInt());
             Assert.Equal("0123", "0a1-2 3".ToNumeric());
             Assert.Equal((short)0, "70000".ToShort());

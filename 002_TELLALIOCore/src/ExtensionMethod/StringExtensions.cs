@@ -342,13 +342,15 @@ namespace TELLALIO.Core.ExtensionMethod
         /// <returns>Int32 값</returns>
         public static int ToInt(this string s)
         {
-            // Unlike the other converters, this one also takes thousands separators. For example,
-            // "-1,234" becomes -1234, while "3.7" and "abc" fail to parse and return 0.
+            // Unlike the other converters, this one parses the digits ToNumeric keeps, with a
+            // leading minus and without the digits after a decimal point. For example, "12,345원"
+            // becomes 12345, "-1,234" becomes -1234, "3.7" becomes 3, and "abc" becomes "", which
+            // fails to parse and returns 0.
             if (s.IsMatch("\\d*"))
             {
                 try
                 {
-                    return int.Parse(s, System.Globalization.NumberStyles.Number);
+                    return int.Parse((s.TrimStart().StartsWith("-") ? "-" : "") + s.Split('.')[0].ToNumeric());
                 }
                 catch
                 {
