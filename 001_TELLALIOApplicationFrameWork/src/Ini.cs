@@ -53,7 +53,7 @@ namespace TELLALIO.ApplicationFrameWork
 			System.Text.StringBuilder sb = new System.Text.StringBuilder(255);
 			// A missing key yields the empty string. The 255-character buffer cuts longer values,
 			// because the API truncates rather than fails.
-			int i = GetPrivateProfileString(section,key,"",sb,255,_iniFilePath);
+			GetPrivateProfileString(section,key,"",sb,255,_iniFilePath);
 			return sb.ToString();
 		}
 
@@ -68,7 +68,7 @@ namespace TELLALIO.ApplicationFrameWork
 		{
 			// Returns String
 			System.Text.StringBuilder sb = new System.Text.StringBuilder(255);
-			int i = GetPrivateProfileString(section,key,"",sb,255,_iniFilePath);
+			GetPrivateProfileString(section,key,"",sb,255,_iniFilePath);
 			
 			// A key that is present but empty also returns defaultValue, so an empty value and a
 			// missing key look the same.

@@ -401,7 +401,6 @@ namespace TELLALIO.ApplicationFrameWork
 
                 // Every failure, including an out-of-range nOutPara, closes the connection and
                 // reaches the caller, as in SQLConnect.
-                string s = e.ToString();
                 this.DisposeConnect();
 
                 throw e;
