@@ -621,7 +621,7 @@ namespace TELLALIO.ApplicationFrameWork
                     }
                     else
                     {
-                        dataSet = sqlconect.RunProcedure(procedure, (IDataParameter[])_pSqlParameters.ToArray());
+                        dataSet = sqlconect.RunProcedure(procedure, _pSqlParameters.ToArray());
                     }
                 }
                 else
@@ -634,7 +634,7 @@ namespace TELLALIO.ApplicationFrameWork
                     }
                     else
                     {
-                        dataSet = sqlconect.RunProcedure(procedure, (IDataParameter[])_pOraParameters.ToArray());
+                        dataSet = sqlconect.RunProcedure(procedure, _pOraParameters.ToArray());
                     }
                 }
 
@@ -671,7 +671,7 @@ namespace TELLALIO.ApplicationFrameWork
                     }
                     else
                     {
-                        dataSet = sqlconect.RunProcedure(procedure, (IDataParameter[])_pSqlParameters.ToArray());
+                        dataSet = sqlconect.RunProcedure(procedure, _pSqlParameters.ToArray());
                     }
                 }
                 else
@@ -684,7 +684,7 @@ namespace TELLALIO.ApplicationFrameWork
                     }
                     else
                     {
-                        dataSet = sqlconect.RunProcedure(procedure, (IDataParameter[])_pOraParameters.ToArray());
+                        dataSet = sqlconect.RunProcedure(procedure, _pOraParameters.ToArray());
                     }
                 }
 
@@ -717,14 +717,14 @@ namespace TELLALIO.ApplicationFrameWork
                     SQLConnect sqlconect = new SQLConnect();
                     sqlconect.SetConnectString(ConnectString);
 
-                    result = sqlconect.RunProcedure(procedure, (IDataParameter[])_pSqlParameters.ToArray(), -1);
+                    result = sqlconect.RunProcedure(procedure, _pSqlParameters.ToArray(), -1);
                 }
                 else
                 {
                     OracleConnect sqlconect = new OracleConnect();
                     sqlconect.SetConnectString(ConnectString);
 
-                    result = sqlconect.RunProcedure(procedure, (IDataParameter[])_pOraParameters.ToArray(), -1);
+                    result = sqlconect.RunProcedure(procedure, _pOraParameters.ToArray(), -1);
                 }
 
                 return true;
