@@ -491,7 +491,6 @@ namespace TELLALIO.ApplicationFrameWork
         {
             // Expected layout: a queryxml element whose children each have a queryid attribute.
             // Child 0 holds the SQL text, and child 1 holds one node per parameter name.
-            string rst = string.Empty;
             XmlDocument lXmlDocument = new XmlDocument();
             // With no resolver, external DTDs and entities are not fetched while loading.
             lXmlDocument.XmlResolver = null;
@@ -508,7 +507,7 @@ namespace TELLALIO.ApplicationFrameWork
 
                     // Query IDs are compared case-insensitively. Every child must carry a queryid
                     // attribute, or this line throws and the catch sets ErrorMessage.
-                    if (loXmlNode.Attributes.GetNamedItem("queryid").Value.ToString().ToUpper() == QueryID.ToUpper())
+                    if (loXmlNode.Attributes.GetNamedItem("queryid").Value.ToUpper() == QueryID.ToUpper())
                     {
                         lQuery = loXmlNode.ChildNodes[0].InnerText;
 
@@ -527,11 +526,11 @@ namespace TELLALIO.ApplicationFrameWork
 
                             for (int ifor = 0; ifor < Parameters.Count; ifor++)
                             {
-                                lNames[ifor] = string.Format("{0}", loXmlNode.ChildNodes[1].ChildNodes[ifor].InnerText);
+                                lNames[ifor] = loXmlNode.ChildNodes[1].ChildNodes[ifor].InnerText;
                                 // Each value is quoted as a SQL string literal, with embedded
                                 // quotes doubled and a trailing space. For example, O'Neil becomes
                                 // 'O''Neil' . Numeric parameters are quoted as well.
-                                lValues[ifor] = string.Format("'{0}' ", Parameters[ifor].ToString().Replace("'", "''"));
+                                lValues[ifor] = string.Format("'{0}' ", Parameters[ifor].Replace("'", "''"));
                             }
 
                             lQuery = ReplacePlaceholders(lQuery, lNames, lValues);
@@ -546,8 +545,7 @@ namespace TELLALIO.ApplicationFrameWork
                 ErrorMessage = lo.Message;
             }
 
-            rst = lQuery;
-            return rst;
+            return lQuery;
         }
 
         /// <summary>

@@ -278,7 +278,6 @@ namespace TELLALIO.ApplicationFrameWork
 
         private string GetQueryString(string QueryPath, string QueryID)
         {
-            string _strResult = string.Empty;
             XmlDocument xmlDoc = new XmlDocument();
             XmlNode xmlNode = null;
 
@@ -293,7 +292,7 @@ namespace TELLALIO.ApplicationFrameWork
                 {
                     xmlNode = _Nodelist[0].ChildNodes[i];
 
-                    if (xmlNode.Attributes.GetNamedItem("queryid").Value.ToString().ToUpper() == QueryID.ToUpper())
+                    if (xmlNode.Attributes.GetNamedItem("queryid").Value.ToUpper() == QueryID.ToUpper())
                     {
                         strQuery = xmlNode.ChildNodes[0].InnerText;
 
@@ -309,8 +308,8 @@ namespace TELLALIO.ApplicationFrameWork
                                 List<string> names = new List<string>();
                                 for (int j = 0; j < Parameters.Count; j++)
                                 {
-                                    string name = string.Format("{0}", xmlNode.ChildNodes[1].ChildNodes[j].InnerText);
-                                    string value = string.Format("'{0}' ", Parameters[j].ToString().Replace("'", "''"));
+                                    string name = xmlNode.ChildNodes[1].ChildNodes[j].InnerText;
+                                    string value = string.Format("'{0}' ", Parameters[j].Replace("'", "''"));
                                     if (name.Length == 0 || values.ContainsKey(name))
                                         continue;
                                     values.Add(name, value);
@@ -340,8 +339,7 @@ namespace TELLALIO.ApplicationFrameWork
                 ErrorMessage = ex.Message;
             }
 
-            _strResult = strQuery;
-            return _strResult;
+            return strQuery;
         }
 
         
