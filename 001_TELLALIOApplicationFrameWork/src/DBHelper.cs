@@ -279,10 +279,10 @@ namespace TELLALIO.ApplicationFrameWork
                 // unchanged because the parameter hides it.
                 if (DBType == DBType.MSSQL )
                 {
-                    SQLConnect oNorthwind = new SQLConnect();
-                    oNorthwind.SetConnectString(ConnectString);
+                    SQLConnect oSQL = new SQLConnect();
+                    oSQL.SetConnectString(ConnectString);
 
-                    return oNorthwind.ExectQuery(QueryString, false);
+                    return oSQL.ExectQuery(QueryString, false);
                 }
                 else
                 {
@@ -317,10 +317,10 @@ namespace TELLALIO.ApplicationFrameWork
             {
                 if (DBType == DBType.MSSQL)
                 {
-                    SQLConnect oNorthwind = new SQLConnect();
-                    oNorthwind.SetConnectString(ConnectString);
+                    SQLConnect oSQL = new SQLConnect();
+                    oSQL.SetConnectString(ConnectString);
 
-                    return oNorthwind.ExectQuery(QueryString, false);
+                    return oSQL.ExectQuery(QueryString, false);
                 }
                 else
                 {
@@ -352,9 +352,9 @@ namespace TELLALIO.ApplicationFrameWork
             {
                 if (DBType == DBType.MSSQL)
                 {
-                    SQLConnect oNorthwind = new SQLConnect();
-                    oNorthwind.SetConnectString(ConnectString);
-                    lds = oNorthwind.ExectDataSetQuery(QueryString);
+                    SQLConnect oSQL = new SQLConnect();
+                    oSQL.SetConnectString(ConnectString);
+                    lds = oSQL.ExectDataSetQuery(QueryString);
 
                 }
                 else
@@ -385,9 +385,9 @@ namespace TELLALIO.ApplicationFrameWork
             {
                 if (DBType == DBType.MSSQL)
                 {
-                    SQLConnect oNorthwind = new SQLConnect();
-                    oNorthwind.SetConnectString(ConnectString);
-                    lds = oNorthwind.ExectDataSetQuery(QueryString);
+                    SQLConnect oSQL = new SQLConnect();
+                    oSQL.SetConnectString(ConnectString);
+                    lds = oSQL.ExectDataSetQuery(QueryString);
                 }
                 else
                 {
@@ -423,9 +423,9 @@ namespace TELLALIO.ApplicationFrameWork
             {
                 if (DBType == DBType.MSSQL)
                 {
-                    SQLConnect oNorthwind = new SQLConnect();
-                    oNorthwind.SetConnectString(ConnectString);
-                    lds = oNorthwind.ExectDataSetQuery(QueryString);
+                    SQLConnect oSQL = new SQLConnect();
+                    oSQL.SetConnectString(ConnectString);
+                    lds = oSQL.ExectDataSetQuery(QueryString);
                 }
                 else
                 {
@@ -455,9 +455,9 @@ namespace TELLALIO.ApplicationFrameWork
             {
                 if (DBType == DBType.MSSQL)
                 {
-                    SQLConnect oNorthwind = new SQLConnect();
-                    oNorthwind.SetConnectString(ConnectString);
-                    lds = oNorthwind.ExectDataSetQuery(QueryString);
+                    SQLConnect oSQL = new SQLConnect();
+                    oSQL.SetConnectString(ConnectString);
+                    lds = oSQL.ExectDataSetQuery(QueryString);
                 }
                 else
                 {
