@@ -701,13 +701,11 @@ namespace TELLALIO.ApplicationFrameWork
 
 
         /// <summary>
-        /// count is not read. result is stored but not used, so the method returns true on success
-        /// and otherwise throws.
+        /// count is not read. The affected row count is not used, so the method returns true on
+        /// success and otherwise throws.
         /// </summary>
         public static bool RunProcedure(string procedure, int count)
         {
-            int result = -1;
-
             try
             {
                 if (DBType == DBType.MSSQL)
@@ -715,14 +713,14 @@ namespace TELLALIO.ApplicationFrameWork
                     SQLConnect sqlconect = new SQLConnect();
                     sqlconect.SetConnectString(ConnectString);
 
-                    result = sqlconect.RunProcedure(procedure, _pSqlParameters.ToArray(), -1);
+                    sqlconect.RunProcedure(procedure, _pSqlParameters.ToArray(), -1);
                 }
                 else
                 {
                     OracleConnect sqlconect = new OracleConnect();
                     sqlconect.SetConnectString(ConnectString);
 
-                    result = sqlconect.RunProcedure(procedure, _pOraParameters.ToArray(), -1);
+                    sqlconect.RunProcedure(procedure, _pOraParameters.ToArray(), -1);
                 }
 
                 return true;
