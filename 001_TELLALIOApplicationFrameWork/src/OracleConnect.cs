@@ -145,14 +145,7 @@ namespace TELLALIO.ApplicationFrameWork
         {
             try
             {
-                OracleCommand command;
-                // This command is replaced by BuildQueryCommand a few lines below, which sets the
-                // command type again.
-                command = new OracleCommand(strProcName, sqlconConnection);
-
-                command.CommandType = System.Data.CommandType.StoredProcedure;
-
-                command = BuildQueryCommand(strProcName, pParameters);
+                OracleCommand command = BuildQueryCommand(strProcName, pParameters);
 
                 // Calls Open directly instead of OpenConnection, so an already open connection
                 // throws InvalidOperationException.
@@ -181,11 +174,7 @@ namespace TELLALIO.ApplicationFrameWork
         {
             try
             {
-                OracleCommand command;
-
-                command = new OracleCommand(strProcName, sqlconConnection);
-                command.CommandType = System.Data.CommandType.StoredProcedure;
-                command = BuildQueryCommand(strProcName, pParameters);
+                OracleCommand command = BuildQueryCommand(strProcName, pParameters);
 
                 sqlconConnection.Open();
                 // The finally block still runs after this value is computed, so the connection is
@@ -381,11 +370,7 @@ namespace TELLALIO.ApplicationFrameWork
         {
             try
             {
-                OracleCommand command;
-
-                command = new OracleCommand(strProcName, sqlconConnection);
-                command.CommandType = System.Data.CommandType.StoredProcedure;
-                command = BuildQueryCommand(strProcName, pParameters);
+                OracleCommand command = BuildQueryCommand(strProcName, pParameters);
 
                 sqlconConnection.Open();
                 command.ExecuteNonQuery();

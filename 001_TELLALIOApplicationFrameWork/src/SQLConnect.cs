@@ -230,10 +230,7 @@ namespace TELLALIO.ApplicationFrameWork
 
             try
             {
-                SqlCommand sqlcmd = new SqlCommand(strProcName, sqlconConnection);
-                sqlcmd.CommandType = CommandType.StoredProcedure;
-
-                sqlcmd = BuildQueryCommand(strProcName, pParameters);
+                SqlCommand sqlcmd = BuildQueryCommand(strProcName, pParameters);
                 this.sqlconConnection.Open();
 
                 sqlcmd.ExecuteNonQuery();
@@ -253,10 +250,7 @@ namespace TELLALIO.ApplicationFrameWork
         {
             try
             {
-                SqlCommand sqlcmd = new SqlCommand(strProcName, sqlconConnection);
-                sqlcmd.CommandType = CommandType.StoredProcedure;
-
-                sqlcmd = BuildQueryCommand(strProcName, pParameters);
+                SqlCommand sqlcmd = BuildQueryCommand(strProcName, pParameters);
                 this.sqlconConnection.Open();
 
                 return sqlcmd.ExecuteNonQuery();
@@ -320,9 +314,7 @@ namespace TELLALIO.ApplicationFrameWork
         {
             try
             {
-                SqlCommand sqlcmd = new SqlCommand(strProcName, sqlconConnection);
-                sqlcmd.CommandType = CommandType.StoredProcedure;
-                sqlcmd = BuildQueryCommand(strProcName, pParameters);
+                SqlCommand sqlcmd = BuildQueryCommand(strProcName, pParameters);
                 sqlconConnection.Open();
 
                 sqlcmd.ExecuteNonQuery();
